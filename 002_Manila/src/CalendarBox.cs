@@ -6,7 +6,7 @@ namespace Manila
     /// <summary>
     /// DialogBox zur auswahl eines Datums
     /// </summary>
-    partial class CalendarBox : MsgBox
+    public partial class CalendarBox : MsgBox
     {
         /// <summary>
         /// Konstruktor

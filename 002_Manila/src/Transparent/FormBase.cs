@@ -11,16 +11,17 @@ namespace Manila.Transparent
 
         public FormBase()
         {
+            InitializeComponent();
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            // Paint handlers run inside base.OnPaint, so the background drawn after it covers
-            // anything they painted.
-            base.OnPaint(e);
-
+            // Paint handlers run inside base.OnPaint, so the background is drawn first and
+            // stays under anything they paint.
             if (this.background != null)
                 e.Graphics.DrawImage(this.background, 0, 0);
+
+            base.OnPaint(e);
         }
 
         #region IControlBackground Members

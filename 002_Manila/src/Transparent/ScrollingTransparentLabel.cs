@@ -46,9 +46,9 @@ namespace Manila.Transparent
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            // Each drag measures its offset from this press point, so a new drag starts again from
-            // zero instead of adding to the last scroll.
-            startY = e.Y;
+            // The press point is taken relative to the current offset, so a new drag adds to the
+            // last scroll instead of starting again from zero.
+            startY = e.Y - diffY;
         }
 
         protected override void OnMouseMove(MouseEventArgs e)

@@ -1,0 +1,11 @@
+using Manila.Transparent;
+
+namespace Manila
+{
+    /// <summary>
+    /// Base of the dialog boxes.
+    /// </summary>
+    public class MsgBox : FormBase
+    {
+    }
+}
