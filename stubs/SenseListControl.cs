@@ -120,18 +120,30 @@ namespace StedySoft.SenseSDK
         private void ShowItems()
         {
             List<SensePanelItem> shown = this.parents.Count == 0 ? this.items : this.parents.Peek().Children;
-            this.SuspendLayout();
             this.Controls.Clear();
             this.AutoScrollPosition = new Point(0, 0);
-            int y = 0;
-            foreach (SensePanelItem item in shown)
+            this.Controls.AddRange(shown.ToArray());
+        }
+
+        /// <summary>
+        /// Stacks the items from the scrolled top, as wide as the list less the scroll bar that
+        /// shows when they are taller than the list.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            int height = 0;
+            foreach (Control item in this.Controls)
             {
-                item.SetBounds(0, y, this.ClientSize.Width, item.Height);
-                item.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
-                this.Controls.Add(item);
+                height += item.Height;
+            }
+            int width = height > this.Height ? this.Width - SystemInformation.VerticalScrollBarWidth : this.Width;
+            int y = this.AutoScrollPosition.Y;
+            foreach (Control item in this.Controls)
+            {
+                item.SetBounds(0, y, width, item.Height);
                 y += item.Height;
             }
-            this.ResumeLayout();
+            base.OnLayout(levent);
         }
     }
 }
