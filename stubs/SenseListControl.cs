@@ -86,7 +86,10 @@ namespace StedySoft.SenseSDK
         public void AddItem(SensePanelItem item)
         {
             this.items.Add(item);
-            this.ShowItems();
+            if (this.parents.Count == 0)
+            {
+                this.Controls.Add(item);
+            }
         }
 
         /// <summary>
