@@ -67,6 +67,7 @@ namespace Manila.Tests
             TransparentLabel label = new TransparentLabel();
             label.Text = "MMMM";
             label.ForeColor = Color.Black;
+            label.TextAlign = ContentAlignment.TopRight;
             label.SetBounds(10, 20, 60, 30);
             form.Controls.Add(label);
 
@@ -107,6 +108,15 @@ namespace Manila.Tests
             Assert.Equal(0, field("diffY"));
             Drag(label, 1000, 0);
             Assert.Equal(40 - field("textHeight"), field("diffY"));
+
+            int shortTextEnd = field("diffY");
+            label.Text = string.Join("\n", Enumerable.Repeat("line", 40).ToArray());
+            label.Height = 80;
+            Bitmap shot = new Bitmap(100, 80);
+            label.DrawToBitmap(shot, new Rectangle(0, 0, 100, 80));
+            Assert.Equal(label.BackColor.ToArgb(), shot.GetPixel(99, 79).ToArgb());
+            Drag(label, 1000, 0);
+            Assert.True(field("diffY") < shortTextEnd);
         }
 
         private static void Drag(Control control, int from, int to)

@@ -34,10 +34,9 @@ namespace Manila
         {
             _xmlDoc = new XmlDocument ();
             _xmlDoc.Load(_xmlFile);
-            // This takes the second top-level node, which is the root element when the file starts
-            // with an XML declaration. Pwd and ConfigPath must be set before the form loads,
-            // because Fill decrypts passwords and opens colour files here.
-            Fill(_xmlDoc.ChildNodes [1]);
+            // Pwd and ConfigPath must be set before the form loads, because Fill decrypts passwords
+            // and opens colour files here.
+            Fill(_xmlDoc.DocumentElement);
         }
         #endregion
         #region Variables
@@ -385,6 +384,7 @@ namespace Manila
             Bitmap bmp = new Bitmap(48, 48);
             Graphics gfx = Graphics.FromImage(bmp);
             gfx.Clear(c);
+            gfx.Dispose();
             return ImageUtils.BitmapToIImageBitmap(bmp);
         }
 

@@ -30,10 +30,13 @@ namespace Manila.Transparent
         {
             get { return background; }
             // Stores a copy of the assigned image, so later changes to the caller's image are not
-            // shown.
+            // shown. The copy it replaces is disposed.
             set
             {
+                System.Drawing.Bitmap old = background;
                 background = new System.Drawing.Bitmap(value);
+                if (old != null)
+                    old.Dispose();
             }
         }
 

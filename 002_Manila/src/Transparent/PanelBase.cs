@@ -18,6 +18,8 @@ namespace Manila.Transparent
             // Draw background bitmap
             if (this.background != null)
                 e.Graphics.DrawImage(this.background, 0, 0);
+
+            base.OnPaint(e);
         }
 
         #region IControlBackground Members
@@ -28,9 +30,12 @@ namespace Manila.Transparent
             set
             {
                 // Null is ignored, so a background cannot be removed once set. Assigning the
-                // stored copy back is skipped, so it is not copied again.
+                // stored copy back is skipped, so it is not copied again. The copy it replaces is
+                // disposed.
                 if (value != null && value != this.background)
                 {
+                    if (background != null)
+                        background.Dispose();
                     background = new Bitmap(value);
                 }
             }

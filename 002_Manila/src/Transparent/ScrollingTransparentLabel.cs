@@ -12,8 +12,7 @@ namespace Manila.Transparent
         private ContentAlignment alignment = ContentAlignment.TopLeft;
 
         /// <summary>
-        /// Created on first paint at the client size and never recreated, so later resizes keep the
-        /// old size.
+        /// Made at the client size, and made anew on the first paint after a resize.
         /// </summary>
         private Bitmap off_screen;
         private int startY;
@@ -36,9 +35,9 @@ namespace Manila.Transparent
                 // format in place.
                 switch (alignment)
                 {
-                    case ContentAlignment.TopCenter: format.Alignment = StringAlignment.Center; format.LineAlignment = StringAlignment.Center; break;
+                    case ContentAlignment.TopCenter: format.Alignment = StringAlignment.Center; format.LineAlignment = StringAlignment.Near; break;
                     case ContentAlignment.TopLeft: format.Alignment = StringAlignment.Near; format.LineAlignment = StringAlignment.Near; break;
-                    case ContentAlignment.TopRight: format.Alignment = StringAlignment.Far; format.LineAlignment = StringAlignment.Far; break;
+                    case ContentAlignment.TopRight: format.Alignment = StringAlignment.Far; format.LineAlignment = StringAlignment.Near; break;
                 }
             }
         }
@@ -101,13 +100,15 @@ namespace Manila.Transparent
 
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
         {
-            if (off_screen == null)
+            SizeF charsize = e.Graphics.MeasureString("ABCDEFGHIJKLMNOPQRSTUVWXYZ", Font);
+            SizeF stringsize = e.Graphics.MeasureString(this.Text, Font);
+            int numlines = this.Text.Split('\n').Length + (int)Math.Round((stringsize.Width / this.Width),0) + 1;
+            // Computed on every paint, so a new text or width gives the new height.
+            textHeight = (int)(numlines * charsize.Height); 
+            if (off_screen == null || off_screen.Size != this.ClientSize)
             {
-                SizeF charsize = e.Graphics.MeasureString("ABCDEFGHIJKLMNOPQRSTUVWXYZ", Font);
-                SizeF stringsize = e.Graphics.MeasureString(this.Text, Font);
-                int numlines = this.Text.Split('\n').Length + (int)Math.Round((stringsize.Width / this.Width),0) + 1;
-                // Computed only on the first paint, so later text changes keep this height.
-                textHeight = (int)(numlines * charsize.Height); 
+                if (off_screen != null)
+                    off_screen.Dispose();
                 off_screen = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
             }
 
@@ -127,6 +128,7 @@ namespace Manila.Transparent
             {
                 g.DrawString(this.Text, this.Font, brush, new Rectangle(0, diffY, this.Width, textHeight), format);
             }
+            g.Dispose();
 
             e.Graphics.DrawImage(off_screen, 0,0);
         }

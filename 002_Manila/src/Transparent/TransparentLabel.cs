@@ -53,11 +53,11 @@ namespace Manila.Transparent
                 {
                     case ContentAlignment.TopRight:
                         format.Alignment = StringAlignment.Far;
-                        format.LineAlignment = StringAlignment.Far;
+                        format.LineAlignment = StringAlignment.Near;
                         break;
                     case ContentAlignment.TopCenter:
                         format.Alignment = StringAlignment.Center;
-                        format.LineAlignment = StringAlignment.Center;
+                        format.LineAlignment = StringAlignment.Near;
                         break;
                     case ContentAlignment.TopLeft:
                         format.Alignment = StringAlignment.Near;
