@@ -18,7 +18,7 @@ namespace Extension
         /// </summary>
         public static Microsoft.Drawing.IImage ToIImage(this Bitmap b)
         {
-            return (Microsoft.Drawing.IImage)OpenNETCF.Drawing.Imaging.ImageUtils.BitmapToIImageBitmap((Bitmap)b);
+            return OpenNETCF.Drawing.Imaging.ImageUtils.BitmapToIImageBitmap(b);
         }
         /// <summary>
         /// Gets the HTML color value.

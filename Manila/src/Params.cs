@@ -8,7 +8,6 @@ using Extension;
 using OpenNETCF.Drawing.Imaging;
 using System.Drawing.Imaging;
 using Manila.Transparent;
-using Manila;
 using Microsoft.Drawing;
 
 namespace Manila
@@ -155,9 +154,8 @@ namespace Manila
                         {
                             InnerTextIsInOtherNode = n.ChildNodes.Count > 1;
                         }
-                        bool itemIsSimple = InnerTextIsInOtherNode;
                         sptbi.LabelText = n.Attributes["name"].Value;
-                        sptbi.Text = itemIsSimple? n.Attributes["name"].Value : n.InnerText;
+                        sptbi.Text = InnerTextIsInOtherNode ? n.Attributes["name"].Value : n.InnerText;
                         sptbi.TextChanged += new EventHandler(sptbi_TextChanged);
                         sptbi.GotFocus += new EventHandler(sptbi_GotFocus);
                         sptbi.LostFocus += new EventHandler(sptbi_LostFocus);
@@ -235,23 +233,21 @@ namespace Manila
                         // an integer taken as a raw ItemStatus value.
                         if (n.InnerText == bool.TrueString || n.InnerText == bool.FalseString)
                         {
-                            int status;
                             if (bool.Parse(n.InnerText))
                             {
-                                status = (int)ItemStatus.AlwaysChecked;
+                                spcbi.Status = ItemStatus.AlwaysChecked;
                             }
                             else
                             {
-                                status = (int)ItemStatus.CanBeChecked;
+                                spcbi.Status = ItemStatus.CanBeChecked;
                             }
-                            spcbi.Status = (ItemStatus)status;
                         }
                         else
                         {
                             // spcbi_OnStatusChanged saves "0" or "1", so after an edit the value
                             // comes back through this branch. The round trip therefore depends on
                             // the numeric values of ItemStatus.
-                            spcbi.Status = (ItemStatus)(int.Parse(n.InnerText));
+                            spcbi.Status = (ItemStatus)int.Parse(n.InnerText);
                         }
                         spcbi.PrimaryText = n.Attributes["name"].Value;
                         spcbi.OnStatusChanged += new SensePanelCheckboxItem.StatusEventHandler(spcbi_OnStatusChanged);
