@@ -319,16 +319,16 @@ namespace Manila
                         spmilc.Tag = n;
                         spmilc.PrimaryText = n.Attributes["name"].Value;
 
-                        XmlDocument xmlFile = new XmlDocument();
+                        XmlDocument colorsDoc = new XmlDocument();
                         // Colours come from a separate file under ConfigPath, taken from the first
                         // colors element in it. Each child holds an HTML colour string. This entry
                         // is added only when that element exists.
-                        xmlFile.Load(_configPath + "\\" + n.Attributes["source"].Value);
-                        XmlNode _xnode = SelectNode(xmlFile, "colors");
+                        colorsDoc.Load(_configPath + "\\" + n.Attributes["source"].Value);
+                        XmlNode colorsNode = SelectNode(colorsDoc, "colors");
 
-                        if (_xnode != null)
+                        if (colorsNode != null)
                         {
-                            foreach (XmlNode childnode in _xnode.ChildNodes)
+                            foreach (XmlNode childnode in colorsNode.ChildNodes)
                             {
                                 SensePanelRadioItem spri = new SensePanelRadioItem();
                                 spri.Tag = childnode;
